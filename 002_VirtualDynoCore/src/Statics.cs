@@ -26,9 +26,9 @@ namespace VirtualDyno.Core
             }
 
             var remainder = num % System.Math.Abs(multiple);
-            // This always adds one step, even on an exact multiple: RoundUp(100, 50) gives 150 and
-            // RoundUp(120, 50) gives 150. A multiple of 0 gives 0.
-            return num + multiple - remainder;
+            // An exact multiple stays as it is: RoundUp(100, 50) gives 100 and RoundUp(120, 50)
+            // gives 150. A multiple of 0 gives 0.
+            return remainder == 0 ? num : num + multiple - remainder;
         }
 
         public static double RoundDown(double num, double multiple)
@@ -514,7 +514,7 @@ namespace VirtualDyno.Core
                 {
                     if (!string.IsNullOrEmpty(table.Rows[r][0].ToString().Trim()))
                     {
-                        Convert.ToInt32(table.Rows[r][0].ToString()[0]);
+                        Convert.ToInt32(table.Rows[r][0].ToString().Trim().Substring(0, 1));
                     }
                 }
                 catch
