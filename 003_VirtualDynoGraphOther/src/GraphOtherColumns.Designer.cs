@@ -177,6 +177,7 @@ namespace VirtualDyno.GraphOther
 			this.toolStripMenuItem_PageSetup.Name = "toolStripMenuItem_PageSetup";
 			this.toolStripMenuItem_PageSetup.Size = new System.Drawing.Size(152, 22);
 			this.toolStripMenuItem_PageSetup.Text = "Page &Setup";
+			this.toolStripMenuItem_PageSetup.Click += new System.EventHandler(this.toolStripMenuItem_PageSetup_Click);
 			// 
 			// toolStripMenuItem_Print
 			// 

@@ -768,7 +768,9 @@ namespace VirtualDyno.GraphOther
 			}
 			catch (Exception ex)
 			{
-                new PopupMessage("Failed saving graph as an image file." + Environment.NewLine + Environment.NewLine + ex.Message, 3);
+                PopupMessage pm = new PopupMessage("Failed saving graph as an image file." + Environment.NewLine + Environment.NewLine + ex.Message, 3);
+                pm.Location = new Point((this.Width / 2) - (pm.Width / 2) + this.Location.X, (this.Height / 2) - (pm.Height / 2) + this.Location.Y);
+                pm.Show();
 			}
 		}
 
@@ -792,6 +794,16 @@ namespace VirtualDyno.GraphOther
                     pm.Show();
 				}
 			}
+		}
+
+		/// <summary>
+		/// Event handler for the page setup button clicked.
+		/// </summary>
+		/// <param name="sender"></param>
+		/// <param name="e"></param>
+		private void toolStripMenuItem_PageSetup_Click(object sender, EventArgs e)
+		{
+			this.Graph.DoPageSetup();
 		}
 
 		/// <summary>
@@ -841,6 +853,57 @@ namespace VirtualDyno.GraphOther
 					break;
 				}
 			}
+		}
+
+		/// <summary>
+		/// Event handler for when the mouse moves over the graph: each graphed column shows its
+		/// logged value at the X under the mouse, where the pane's vertical line is drawn.
+		/// </summary>
+		/// <param name="sender"></param>
+		/// <param name="e"></param>
+		private void Graph_MouseMove(object sender, MouseEventArgs e)
+		{
+			// Only over a pane's chart, where its axes give the mouse an X.
+			GraphPane pane = this.Graph.MasterPane.FindPane(new PointF(e.X, e.Y));
+			if (pane == null || !pane.Chart.Rect.Contains(e.X, e.Y))
+			{
+				return;
+			}
+
+			double x, y;
+			pane.ReverseTransform(new PointF(e.X, e.Y), out x, out y);
+
+			foreach (cSidebarColumnEntry cs in this.GetSelectedColumns())
+			{
+				// The plotted point nearest the mouse; its Z keeps the logged value.
+				PointPair nearest = null;
+				foreach (PointPair point in this.dicColumnGraphData[cs.ColumnName])
+				{
+					if (nearest == null || Math.Abs(point.X - x) < Math.Abs(nearest.X - x))
+					{
+						nearest = point;
+					}
+				}
+
+				if (nearest != null)
+				{
+					cs.DisplayValue = nearest.Z.ToString();
+				}
+			}
+
+			LineItem line = this.dicVerticalLines[pane];
+			line.Clear();
+			line.AddPoint(x, -1);
+			line.AddPoint(x, 101);
+			if (!pane.CurveList.Contains(line))
+			{
+				line.Label.IsVisible = false;
+				line.Symbol.Type = SymbolType.None;
+				pane.CurveList.Add(line);
+			}
+
+			this.lblPointData.Text = (this.rbRPM.Checked ? "RPM: " : "Time: ") + Math.Round(x, 2);
+			this.Graph.Refresh();
 		}
 
 		/// <summary>

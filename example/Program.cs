@@ -1,0 +1,59 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Windows.Forms;
+using VirtualDyno.Core;
+using VirtualDyno.GraphOther;
+
+namespace VirtualDyno.Example
+{
+    /// <summary>
+    /// Opens the libraries' dialogs: "graph &lt;csv&gt;" opens the Data Analyzer on a datalog.
+    /// </summary>
+    public static class Program
+    {
+        [STAThread]
+        public static int Main(string[] args)
+        {
+            if (args.Length == 2 && args[0] == "graph")
+            {
+                Graph(args[1]);
+                return 0;
+            }
+
+            Console.Error.WriteLine("usage: VirtualDyno.Example graph <csv>");
+            return 2;
+        }
+
+        /// <summary>
+        /// Reads the CSV (first line: the column names), drops its header and incomplete rows and
+        /// graphs it between its least and greatest RPM.
+        /// </summary>
+        private static void Graph(string path)
+        {
+            string[] lines = File.ReadAllLines(path);
+            DataTable table = new DataTable();
+            foreach (string name in lines[0].Split(','))
+            {
+                table.Columns.Add(name.Trim());
+            }
+
+            for (int i = 1; i < lines.Length; i++)
+            {
+                table.Rows.Add(lines[i].Split(','));
+            }
+
+            Statics.TrimIncompleteRows(table, "RPM", "TPS", "Time", "Boost", "AFR");
+
+            double minRPM = double.MaxValue;
+            double maxRPM = double.MinValue;
+            foreach (DataRow row in table.Rows)
+            {
+                minRPM = Math.Min(minRPM, Convert.ToDouble(row["RPM"]));
+                maxRPM = Math.Max(maxRPM, Convert.ToDouble(row["RPM"]));
+            }
+
+            Application.Run(new GraphOtherColumns(path, ref table, "RPM", "Time", "AFR", minRPM, maxRPM, null, null));
+        }
+    }
+}
