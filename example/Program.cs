@@ -4,11 +4,13 @@ using System.IO;
 using System.Windows.Forms;
 using VirtualDyno.Core;
 using VirtualDyno.GraphOther;
+using VirtualDyno.RunControl;
 
 namespace VirtualDyno.Example
 {
     /// <summary>
-    /// Opens the libraries' dialogs: "graph &lt;csv&gt;" opens the Data Analyzer on a datalog.
+    /// Opens the libraries' dialogs: "graph &lt;csv&gt;" opens the Data Analyzer on a datalog,
+    /// "profile [metric]" the add-profile dialog.
     /// </summary>
     public static class Program
     {
@@ -21,7 +23,13 @@ namespace VirtualDyno.Example
                 return 0;
             }
 
-            Console.Error.WriteLine("usage: VirtualDyno.Example graph <csv>");
+            if (args.Length >= 1 && args.Length <= 2 && args[0] == "profile")
+            {
+                Profile(args.Length == 2 && args[1] == "metric");
+                return 0;
+            }
+
+            Console.Error.WriteLine("usage: VirtualDyno.Example graph <csv> | profile [metric]");
             return 2;
         }
 
@@ -54,6 +62,25 @@ namespace VirtualDyno.Example
             }
 
             Application.Run(new GraphOtherColumns(path, ref table, "RPM", "Time", "AFR", minRPM, maxRPM, null, null));
+        }
+
+        /// <summary>
+        /// Opens the add-profile dialog on the car list built beside this program and prints the
+        /// saved profile, one "Name: value" a line.
+        /// </summary>
+        private static void Profile(bool metric)
+        {
+            Statics.baseFilepath = AppDomain.CurrentDomain.BaseDirectory;
+            AddProfile dialog = new AddProfile(Statics.baseFilepath);
+            dialog.IsMetric = metric;
+            dialog.Submitted += delegate(object sender, OnAddProfileSubmitEventArgs e)
+            {
+                foreach (DataColumn column in e.Row.Table.Columns)
+                {
+                    Console.WriteLine(column.ColumnName + ": " + e.Row[column]);
+                }
+            };
+            Application.Run(dialog);
         }
     }
 }

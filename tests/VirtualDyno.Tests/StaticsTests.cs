@@ -3,6 +3,7 @@ using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Resources;
 using System.Windows.Forms;
 using VirtualDyno.Core;
 using VirtualDyno.Core.Resources;
@@ -249,6 +250,7 @@ namespace VirtualDyno.Tests
             Assert.Equal("LBS", Abbreviations.Pounds);
             Assert.Equal("'C", Abbreviations.Celcius);
             Assert.EndsWith("Error: bad cell", String.Format(ErrorMessages.E111, "bad cell"));
+            Assert.Equal("KG", new ResourceManager("VirtualDyno.RunControl.Abbreviations", typeof(VirtualDyno.RunControl.AddProfile).Assembly).GetString("Kilogram"));
         }
     }
 }

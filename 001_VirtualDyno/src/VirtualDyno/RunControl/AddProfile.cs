@@ -108,6 +108,7 @@ namespace VirtualDyno.RunControl
         public AddProfile(string strFileBasePath)
         {
             InitializeComponent();
+            this.PopulateCarYearDropdown();
 
             // The seed is the current millisecond (0-999); r.Next(100) gives a title suffix of
             // 0-99.
