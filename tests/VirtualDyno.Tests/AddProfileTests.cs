@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using MyControls;
 using VirtualDyno.Core;
@@ -11,11 +10,6 @@ namespace VirtualDyno.Tests
 {
     public class AddProfileTests
     {
-        private static T Get<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
         /// <summary>
         /// Opens the dialog as the example does, on the car list built beside the tests.
         /// </summary>
@@ -29,14 +23,14 @@ namespace VirtualDyno.Tests
 
         private static TreeNode Trim(cRunControl runControl, string make, string model, string text)
         {
-            return Get<MyTreeViewCombo>(runControl, "cbCar").TreeView.Nodes[make].Nodes[model].Nodes.Cast<TreeNode>().Single(n => n.Text == text);
+            return runControl.GetPrivate<MyTreeViewCombo>("cbCar").TreeView.Nodes[make].Nodes[model].Nodes.Cast<TreeNode>().Single(n => n.Text == text);
         }
 
         private static CarProfile.CarProfileRow Save(AddProfile dialog)
         {
             CarProfile.CarProfileRow saved = null;
             dialog.Submitted += delegate(object sender, OnAddProfileSubmitEventArgs e) { saved = e.Row; };
-            typeof(AddProfile).GetMethod("btnAddProfile_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { null, EventArgs.Empty });
+            dialog.CallPrivate("btnAddProfile_Click", null, EventArgs.Empty);
             return saved;
         }
 
@@ -45,8 +39,8 @@ namespace VirtualDyno.Tests
         {
             using (AddProfile dialog = Open(false))
             {
-                cRunControl runControl = Get<cRunControl>(dialog, "runControl1");
-                ComboBox years = Get<ComboBox>(dialog, "cbCarYear");
+                cRunControl runControl = dialog.GetPrivate<cRunControl>("runControl1");
+                ComboBox years = dialog.GetPrivate<ComboBox>("cbCarYear");
                 Assert.Equal(DateTime.Now.Year, years.Items[0]);
                 Assert.Equal(1970, years.Items[years.Items.Count - 1]);
 
@@ -69,12 +63,12 @@ namespace VirtualDyno.Tests
         {
             using (AddProfile dialog = Open(true))
             {
-                cRunControl runControl = Get<cRunControl>(dialog, "runControl1");
+                cRunControl runControl = dialog.GetPrivate<cRunControl>("runControl1");
                 runControl.SelectByNode(Trim(runControl, "Honda", "Civic", "2006-2011 Civic Si [Manual]"));
                 Assert.Equal(1308, dialog.Weight);
                 Assert.Null(Save(dialog));
 
-                Get<ComboBox>(dialog, "cbCarYear").SelectedIndex = 0;
+                dialog.GetPrivate<ComboBox>("cbCarYear").SelectedIndex = 0;
                 dialog.Weight = 75;
                 dialog.OccupantWeight = 75;
                 CarProfile.CarProfileRow row = Save(dialog);
@@ -107,10 +101,10 @@ namespace VirtualDyno.Tests
             {
                 dialog.PopulateFromProfileRow(row);
 
-                cRunControl runControl = Get<cRunControl>(dialog, "runControl1");
-                Assert.Equal("Mustang GT [Auto]", Get<MyTreeViewCombo>(runControl, "cbCar").Text);
+                cRunControl runControl = dialog.GetPrivate<cRunControl>("runControl1");
+                Assert.Equal("Mustang GT [Auto]", runControl.GetPrivate<MyTreeViewCombo>("cbCar").Text);
                 Assert.Equal(new object[] { "Ford", "Mustang", "GT", false }, new object[] { runControl.CarMake, runControl.CarModel, runControl.CarSubModel, runControl.CarTransTypeManual });
-                ComboBox years = Get<ComboBox>(dialog, "cbCarYear");
+                ComboBox years = dialog.GetPrivate<ComboBox>("cbCarYear");
                 Assert.Equal(new object[] { 2010, 2009, 2008, 2007, 2006, 2005 }, years.Items.Cast<object>());
                 Assert.Equal(2008, years.SelectedItem);
                 Assert.Equal(new object[] { 7, "Daily", 76, 150, 27.1, 3.73, 4, 0.4, 24.0 },
@@ -125,7 +119,7 @@ namespace VirtualDyno.Tests
             Statics.baseFilepath = AppDomain.CurrentDomain.BaseDirectory;
             using (cRunControl runControl = new cRunControl())
             {
-                Assert.Equal(new[] { "Chevrolet", "Ford", "Honda" }, Get<MyTreeViewCombo>(runControl, "cbCar").TreeView.Nodes.Cast<TreeNode>().Select(n => n.Text));
+                Assert.Equal(new[] { "Chevrolet", "Ford", "Honda" }, runControl.GetPrivate<MyTreeViewCombo>("cbCar").TreeView.Nodes.Cast<TreeNode>().Select(n => n.Text));
                 Assert.Equal(0, runControl.GearRatio);
 
                 TreeNode early = Trim(runControl, "Ford", "Mustang", "2005-2010 Mustang GT [Manual]");
@@ -160,7 +154,7 @@ namespace VirtualDyno.Tests
                 runControl.FrontalArea = 21;
                 Assert.Equal(1, refreshed);
 
-                Get<TextBox>(runControl, "tbWeight").Text = "heavy";
+                runControl.GetPrivate<TextBox>("tbWeight").Text = "heavy";
                 Assert.Throws<FormatException>(() => runControl.Weight);
             }
         }

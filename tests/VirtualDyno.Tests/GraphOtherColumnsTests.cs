@@ -14,16 +14,6 @@ namespace VirtualDyno.Tests
 {
     public class GraphOtherColumnsTests
     {
-        private static T Get<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
-        private static void Call(object o, string name, params object[] args)
-        {
-            o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
-        }
-
         private static GraphOtherColumns Open(PointPairList hp, PointPairList tq)
         {
             DataTable table = new DataTable();
@@ -43,12 +33,12 @@ namespace VirtualDyno.Tests
 
         private static cSidebarColumnEntry Entry(GraphOtherColumns window, string name)
         {
-            return (cSidebarColumnEntry)Get<FlowLayoutPanel>(window, "leftPanel").Controls[name];
+            return (cSidebarColumnEntry)window.GetPrivate<FlowLayoutPanel>("leftPanel").Controls[name];
         }
 
         private static CurveItem Curve(GraphOtherColumns window, string name)
         {
-            return Get<ZedGraphControl>(window, "Graph").GraphPane.CurveList[name];
+            return window.GetPrivate<ZedGraphControl>("Graph").GraphPane.CurveList[name];
         }
 
         private static PointPairList Points(double y1, double y2)
@@ -65,13 +55,13 @@ namespace VirtualDyno.Tests
             using (GraphOtherColumns window = Open(Points(100, 300), Points(200, 250)))
             {
                 Assert.Equal(new[] { "RPM", "TPS", "AFR", "Boost", "IAT", "Flat", "Knock", "Virtual Dyno Horsepower", "Virtual Dyno Torque" },
-                    Get<FlowLayoutPanel>(window, "leftPanel").Controls.Cast<cSidebarColumnEntry>().Select(c => c.ColumnName));
+                    window.GetPrivate<FlowLayoutPanel>("leftPanel").Controls.Cast<cSidebarColumnEntry>().Select(c => c.ColumnName));
                 Assert.Equal(11, Entry(window, "AFR").MinValue);
                 Assert.Equal(15, Entry(window, "AFR").MaxValue);
                 Assert.False(Entry(window, "RPM").Visible);
                 Assert.True(Entry(window, "Virtual Dyno Torque").Visible);
 
-                Get<RadioButton>(window, "rbTime").Checked = true;
+                window.GetPrivate<RadioButton>("rbTime").Checked = true;
 
                 Assert.True(Entry(window, "RPM").Visible);
                 Assert.False(Entry(window, "Virtual Dyno Horsepower").Visible);
@@ -116,8 +106,8 @@ namespace VirtualDyno.Tests
                 Entry(window, "Boost").DrawColor = Color.Red;
                 Assert.Equal(Color.Red.ToArgb(), Curve(window, "Boost").Color.ToArgb());
 
-                Call(window, "btnShowDataPoints_Click", null, EventArgs.Empty);
-                Assert.All(Get<ZedGraphControl>(window, "Graph").GraphPane.CurveList.Cast<LineItem>(), li => Assert.Equal(SymbolType.Circle, li.Symbol.Type));
+                window.CallPrivate("btnShowDataPoints_Click", null, EventArgs.Empty);
+                Assert.All(window.GetPrivate<ZedGraphControl>("Graph").GraphPane.CurveList.Cast<LineItem>(), li => Assert.Equal(SymbolType.Circle, li.Symbol.Type));
             }
         }
 
@@ -128,10 +118,10 @@ namespace VirtualDyno.Tests
             {
                 Entry(window, "Boost").IsSelected = true;
                 Entry(window, "IAT").IsSelected = true;
-                ZedGraphControl graph = Get<ZedGraphControl>(window, "Graph");
+                ZedGraphControl graph = window.GetPrivate<ZedGraphControl>("Graph");
                 PointF at = graph.GraphPane.GeneralTransform(3900, 50, CoordType.AxisXYScale);
 
-                Call(window, "Graph_MouseMove", graph, new MouseEventArgs(MouseButtons.None, 0, (int)at.X, (int)at.Y, 0));
+                window.CallPrivate("Graph_MouseMove", graph, new MouseEventArgs(MouseButtons.None, 0, (int)at.X, (int)at.Y, 0));
 
                 Assert.Equal("8", Entry(window, "Boost").DisplayValue);
                 Assert.Equal("88", Entry(window, "IAT").DisplayValue);
@@ -139,7 +129,7 @@ namespace VirtualDyno.Tests
                 CurveItem line = graph.GraphPane.CurveList["VerticalLine"];
                 Assert.Equal(new[] { -1, 101.0 }, line.Points.Ys());
                 Assert.InRange(line.Points[0].X, 3880, 3920);
-                Assert.Matches(@"^RPM: 3[89]\d\d", Get<System.Windows.Forms.Label>(window, "lblPointData").Text);
+                Assert.Matches(@"^RPM: 3[89]\d\d", window.GetPrivate<System.Windows.Forms.Label>("lblPointData").Text);
             }
         }
 
@@ -148,15 +138,15 @@ namespace VirtualDyno.Tests
         {
             using (GraphOtherColumns window = Open(null, null))
             {
-                ZedGraphControl graph = Get<ZedGraphControl>(window, "Graph");
-                ToolStripButton cancelZoom = Get<ToolStripButton>(window, "btnCancelZoom");
+                ZedGraphControl graph = window.GetPrivate<ZedGraphControl>("Graph");
+                ToolStripButton cancelZoom = window.GetPrivate<ToolStripButton>("btnCancelZoom");
 
                 graph.GraphPane.ZoomStack.Push(graph.GraphPane, ZoomState.StateType.Zoom);
-                Call(window, "Graph_ZoomEvent", graph, null, null);
+                window.CallPrivate("Graph_ZoomEvent", graph, null, null);
                 Assert.True(cancelZoom.Visible);
 
-                Call(window, "btnCancelZoom_Click", null, EventArgs.Empty);
-                Call(window, "Graph_ZoomEvent", graph, null, null);
+                window.CallPrivate("btnCancelZoom_Click", null, EventArgs.Empty);
+                window.CallPrivate("Graph_ZoomEvent", graph, null, null);
                 Assert.False(cancelZoom.Visible);
             }
         }
@@ -191,8 +181,24 @@ namespace VirtualDyno.Tests
         }
     }
 
-    internal static class PointListExtensions
+    internal static class TestExtensions
     {
+        /// <summary>
+        /// Reads a private field, as the dialogs' own handlers see it.
+        /// </summary>
+        public static T GetPrivate<T>(this object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        /// <summary>
+        /// Calls a private method, such as an event handler the designer wires.
+        /// </summary>
+        public static void CallPrivate(this object o, string name, params object[] args)
+        {
+            o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
+        }
+
         public static IEnumerable<double> Xs(this IPointList list)
         {
             return Enumerable.Range(0, list.Count).Select(i => list[i].X);

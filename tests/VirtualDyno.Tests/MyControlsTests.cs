@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Reflection;
 using System.Windows.Forms;
 using MyControls;
 using Xunit;
@@ -9,11 +8,6 @@ namespace VirtualDyno.Tests
 {
     public class MyControlsTests
     {
-        private static ToolStripDropDown DropDownOf(MyTreeViewCombo combo)
-        {
-            return (ToolStripDropDown)typeof(MyTreeViewCombo).GetField("dropDown", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(combo);
-        }
-
         [Fact]
         public void TreeViewComboOpensItsTreeBelowItselfAndClosesIt()
         {
@@ -34,7 +28,7 @@ namespace VirtualDyno.Tests
                 ford.Expand();
 
                 combo.ShowDropDown();
-                ToolStripDropDown dropDown = DropDownOf(combo);
+                ToolStripDropDown dropDown = combo.GetPrivate<ToolStripDropDown>("dropDown");
                 Assert.True(dropDown.Visible);
                 Assert.Equal(combo.PointToScreen(new Point(0, combo.Height)), dropDown.Location);
                 Assert.Equal(7 * combo.TreeView.ItemHeight, combo.TreeView.Height);
@@ -45,11 +39,11 @@ namespace VirtualDyno.Tests
 
                 // The reflected CBN_DROPDOWN notification that Windows sends when the arrow is clicked.
                 Message m = Message.Create(combo.Handle, 0x400 + 0x1C00 + 0x111, (IntPtr)(7 << 16), IntPtr.Zero);
-                typeof(MyTreeViewCombo).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(combo, new object[] { m });
+                combo.CallPrivate("WndProc", m);
                 Assert.True(dropDown.Visible);
 
                 combo.Dispose();
-                Assert.Null(DropDownOf(combo));
+                Assert.Null(combo.GetPrivate<ToolStripDropDown>("dropDown"));
                 combo.ShowDropDown();
                 combo.HideDropDown();
             }
