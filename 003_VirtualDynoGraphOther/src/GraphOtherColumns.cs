@@ -105,9 +105,9 @@ namespace VirtualDyno.GraphOther
             this.HPPoints = (PointPairList)HPPoints;
             this.TQPoints = (PointPairList)TQPoints;
 
-            WindowTitle = ApplicationName + " - Data Analyzer (" + Path.GetFileNameWithoutExtension(Filename) + ")";
-
             this.InitializeComponent();
+
+            WindowTitle = ApplicationName + " - Data Analyzer (" + Path.GetFileNameWithoutExtension(Filename) + ")";
 
 			this.PopulateColumnList();
 
@@ -129,9 +129,9 @@ namespace VirtualDyno.GraphOther
 				if (!this.IsSingleGraph)
 				{
 					// An array of integers is needed, which specifies the number of columns per row.
-					int nItemCount = this.GetSelectedColumns().Count;
+					int nItemCount = Math.Max(1, this.GetSelectedColumns().Count);
 					// In multigraph mode each selected column gets its own row holding one pane,
-					// with equal height weight.
+					// with equal height weight. With nothing selected, one empty pane is shown.
 					nRows = new int[nItemCount];
 					fRowPercents = new float[nItemCount];
 					for (int i = 0; i < nRows.Length; i++)
@@ -168,7 +168,7 @@ namespace VirtualDyno.GraphOther
 
 			if (!this.IsSingleGraph)
 			{
-				for (int i = 0; i < this.GetSelectedColumns().Count; i++)
+				for (int i = 0; i < Math.Max(1, this.GetSelectedColumns().Count); i++)
 				{
 					GraphPane gp = new GraphPane(new RectangleF(), "", this.rbRPM.Checked ? "RPM" : "Time", "");
 					// The fixed -1..101 axis holds values normalized to 0..100 with one unit of
@@ -374,34 +374,39 @@ namespace VirtualDyno.GraphOther
 								// survives normalization. A row whose reading or X value fails to
 								// parse is dropped by the empty catch.
 								double actual = Convert.ToDouble(row[cs.ColumnName].ToString());
+								// X takes the same time-of-day fallback as the axis range above.
+								string xText = row[this.rbRPM.Checked ? this.RPMColumnName : this.TimeColumnName].ToString();
+								double x;
+								if (!double.TryParse(xText, out x))
+									x = DateTime.Parse(xText).TimeOfDay.TotalSeconds;
 
 								double mod = 1;
 								// A flat column would divide by zero below, so it is drawn as a
 								// constant line at 1.
 								if (cs.MinValue == cs.MaxValue)
 								{
-									dicColumnGraphData[cs.ColumnName].Add(new PointPair(Convert.ToDouble(row[this.rbRPM.Checked ? this.RPMColumnName : this.TimeColumnName].ToString()), 1, actual));
+									dicColumnGraphData[cs.ColumnName].Add(new PointPair(x, 1, actual));
 								}
 								else if (cs.MinValue != cs.MaxValue && cs.MaxValue < 10 && cs.Name != this.AFRColumnName)
 								{
 									mod = .2;
-									dicColumnGraphData[cs.ColumnName].Add(new PointPair(Convert.ToDouble(row[this.rbRPM.Checked ? this.RPMColumnName : this.TimeColumnName].ToString()), (((actual - cs.MinValue) / (cs.MaxValue - cs.MinValue)) * 100) * mod, actual));
+									dicColumnGraphData[cs.ColumnName].Add(new PointPair(x, (((actual - cs.MinValue) / (cs.MaxValue - cs.MinValue)) * 100) * mod, actual));
 								}
 								else if (cs.MinValue != cs.MaxValue && cs.MaxValue < 50 && cs.Name != this.AFRColumnName)
 								{
 									mod = 0.5;
-									dicColumnGraphData[cs.ColumnName].Add(new PointPair(Convert.ToDouble(row[this.rbRPM.Checked ? this.RPMColumnName : this.TimeColumnName].ToString()), (((actual - cs.MinValue) / (cs.MaxValue - cs.MinValue)) * 100) * mod, actual));
+									dicColumnGraphData[cs.ColumnName].Add(new PointPair(x, (((actual - cs.MinValue) / (cs.MaxValue - cs.MinValue)) * 100) * mod, actual));
 								}
 								else if (cs.MinValue != cs.MaxValue && cs.MaxValue < 100 && cs.Name != this.AFRColumnName)
 								{
-									dicColumnGraphData[cs.ColumnName].Add(new PointPair(Convert.ToDouble(row[this.rbRPM.Checked ? this.RPMColumnName : this.TimeColumnName].ToString()), actual, actual));
+									dicColumnGraphData[cs.ColumnName].Add(new PointPair(x, actual, actual));
 								}
 								else
 								{
 									// Everything else, the AFR column included, fills 0..100. For
 									// example, AFR min 11, max 15 and reading 13 give 50.
 									mod = 1;
-									dicColumnGraphData[cs.ColumnName].Add(new PointPair(Convert.ToDouble(row[this.rbRPM.Checked ? this.RPMColumnName : this.TimeColumnName].ToString()), (((actual - cs.MinValue) / (cs.MaxValue - cs.MinValue)) * 100) * mod, actual));
+									dicColumnGraphData[cs.ColumnName].Add(new PointPair(x, (((actual - cs.MinValue) / (cs.MaxValue - cs.MinValue)) * 100) * mod, actual));
 								}
 
 							}
@@ -420,7 +425,7 @@ namespace VirtualDyno.GraphOther
 					LineItem li = null;
 					if (!this.IsSingleGraph)
 					{
-						li = this.Graph.MasterPane.PaneList[i].AddCurve(cs.ColumnName, this.dicColumnData[cs.ColumnName], cs.DrawColor, this.btnShowDataPoints.Checked ? SymbolType.Circle : SymbolType.None);
+						li = this.Graph.MasterPane.PaneList[i].AddCurve(cs.ColumnName, this.dicColumnGraphData[cs.ColumnName], cs.DrawColor, this.btnShowDataPoints.Checked ? SymbolType.Circle : SymbolType.None);
 					}
 					else
 					{
@@ -662,7 +667,8 @@ namespace VirtualDyno.GraphOther
 		/// <param name="e"></param>
 		private void GraphOtherColumns_Resize(object sender, EventArgs e)
 		{
-			if (this.leftPanel.VerticalScroll.Visible && this.splitContainer1.SplitterDistance == (this.leftPanel.Controls[0].Width + 7))
+			// As in PopulateColumnList, a visible scrollbar gets 18 px more.
+			if (this.leftPanel.VerticalScroll.Visible)
 				this.splitContainer1.SplitterDistance = this.leftPanel.Controls[0].Width + 8 + 18;
 			else
 				this.splitContainer1.SplitterDistance = this.leftPanel.Controls[0].Width + 8;

@@ -96,6 +96,44 @@ namespace VirtualDyno.Tests
         }
 
         [Fact]
+        public void MultigraphGivesEachTickedColumnItsOwnFilledPane()
+        {
+            using (GraphOtherColumns window = Open(null, null))
+            {
+                Entry(window, "Boost").IsSelected = true;
+                ZedGraphControl graph = window.GetPrivate<ZedGraphControl>("Graph");
+
+                window.CallPrivate("multiGraphToolStripMenuItem_Click", null, EventArgs.Empty);
+                Assert.False(Entry(window, "Boost").IsSelected);
+                Assert.Empty(graph.GraphPane.CurveList);
+
+                Entry(window, "Boost").IsSelected = true;
+                Entry(window, "IAT").IsSelected = true;
+                Assert.Equal(2, graph.MasterPane.PaneList.Count);
+                Assert.Equal(new[] { 8, 88.0 }, graph.MasterPane.PaneList.Select(p => p.CurveList[0].Points[1].Z));
+
+                Entry(window, "Boost").IsSelected = false;
+                Entry(window, "IAT").IsSelected = false;
+                Assert.Empty(graph.GraphPane.CurveList);
+            }
+        }
+
+        [Fact]
+        public void TimeLoggedAsTimeOfDayIsChartedInSeconds()
+        {
+            using (GraphOtherColumns window = Open(null, null))
+            {
+                window.RunData.Rows[0]["Time"] = "12:00:01";
+                window.RunData.Rows[1]["Time"] = "12:00:01.5";
+                window.RunData.Rows[2]["Time"] = "12:00:02";
+                window.GetPrivate<RadioButton>("rbTime").Checked = true;
+                Entry(window, "Boost").IsSelected = true;
+
+                Assert.Equal(new[] { 43201, 43201.5, 43202 }, Curve(window, "Boost").Points.Xs());
+            }
+        }
+
+        [Fact]
         public void ColourAndDataPointButtonRedrawTheCurves()
         {
             using (GraphOtherColumns window = Open(null, null))
