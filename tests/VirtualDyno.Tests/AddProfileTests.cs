@@ -67,6 +67,7 @@ namespace VirtualDyno.Tests
                 runControl.SelectByNode(Trim(runControl, "Honda", "Civic", "2006-2011 Civic Si [Manual]"));
                 Assert.Equal(1308, dialog.Weight);
                 Assert.Null(Save(dialog));
+                Assert.False(dialog.IsDisposed);
 
                 dialog.GetPrivate<ComboBox>("cbCarYear").SelectedIndex = 0;
                 dialog.Weight = 75;
@@ -110,6 +111,10 @@ namespace VirtualDyno.Tests
                 Assert.Equal(new object[] { 7, "Daily", 76, 150, 27.1, 3.73, 4, 0.4, 24.0 },
                     new object[] { dialog.Id, dialog.ProfileName, dialog.Weight, dialog.OccupantWeight, dialog.TireHeight, dialog.FinalDrive, dialog.Gear, dialog.DragCoefficient, dialog.FrontalArea });
                 Assert.Equal(1.0, dialog.GearRatio);
+
+                dialog.CallPrivate("btnAddProfile_Click", null, EventArgs.Empty);
+                Assert.Equal(2008, dialog.EditRow.CarYear);
+                Assert.True(dialog.IsDisposed);
             }
         }
 

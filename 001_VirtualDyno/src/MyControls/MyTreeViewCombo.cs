@@ -168,15 +168,15 @@ namespace MyControls
         }
         private void RecursiveTraverseTreeForMaximumHeight(TreeNode tn)
         {
-            // we only care about the expanded nodes
+            // we only care about the expanded nodes; a collapsed node hides all below it
             if (tn.IsExpanded)
             {
                 this.TreeView_MaxHeight += (this.TreeView.ItemHeight * tn.Nodes.Count);
-            }
 
-            foreach (TreeNode tn_child in tn.Nodes)
-            {
-                this.RecursiveTraverseTreeForMaximumHeight(tn_child);
+                foreach (TreeNode tn_child in tn.Nodes)
+                {
+                    this.RecursiveTraverseTreeForMaximumHeight(tn_child);
+                }
             }
         }
     }

@@ -24,14 +24,15 @@ namespace MyControls
 
         protected override void OnPaint(PaintEventArgs e)
         {
-            Brush brush = new SolidBrush(this.ForeColor);
-
-            // writing the label as image
-            e.Graphics.TranslateTransform(Width / 2, Height / 2);
-            // The rotation is RotateAngle degrees, clockwise on screen.
-            e.Graphics.RotateTransform((float)RotateAngle);
-            // Text starts 40 px left of and 6 px above the centre.
-            e.Graphics.DrawString(NewText, Font, brush, -40, -6);
+            using (Brush brush = new SolidBrush(this.ForeColor))
+            {
+                // writing the label as image
+                e.Graphics.TranslateTransform(Width / 2, Height / 2);
+                // The rotation is RotateAngle degrees, clockwise on screen.
+                e.Graphics.RotateTransform((float)RotateAngle);
+                // Text starts 40 px left of and 6 px above the centre.
+                e.Graphics.DrawString(NewText, Font, brush, -40, -6);
+            }
 
             base.OnPaint(e);
         }

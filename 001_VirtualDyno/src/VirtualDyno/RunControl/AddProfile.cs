@@ -172,12 +172,18 @@ namespace VirtualDyno.RunControl
                     EditRow.Weight = (int)(EditRow.Weight * 2.2);
                     EditRow.OccupantWeight = (int)(EditRow.OccupantWeight * 2.2);
                 }
-                // Invoke throws if nothing is subscribed. That and any other failure, such as no
-                // year selected, is swallowed, and the form closes without submitting.
-                this.Submitted.Invoke(this, new OnAddProfileSubmitEventArgs(EditRow));
+                // With nothing subscribed, the row stays in EditRow for the caller.
+                if (this.Submitted != null)
+                    this.Submitted.Invoke(this, new OnAddProfileSubmitEventArgs(EditRow));
             }
-            catch
+            catch (Exception ex)
             {
+                // A failure, such as no year selected, is shown and the form stays open, so the
+                // entries can be corrected.
+                PopupMessage pm = new PopupMessage("Failed saving the profile." + Environment.NewLine + Environment.NewLine + ex.Message, 3);
+                pm.Location = new Point((this.Width / 2) - (pm.Width / 2) + this.Location.X, (this.Height / 2) - (pm.Height / 2) + this.Location.Y);
+                pm.Show();
+                return;
             }
 
             this.Close();
@@ -194,7 +200,8 @@ namespace VirtualDyno.RunControl
                 r.CarMake = this.runControl1.CarMake;
                 r.CarModel = this.runControl1.CarModel;
                 r.CarSubModel = this.runControl1.CarSubModel;
-                // SelectedItem is null when no year is selected, which throws here.
+                if (this.cbCarYear.SelectedItem == null)
+                    throw new InvalidOperationException("Please select the car's year.");
                 r.CarYear = Convert.ToInt32(this.cbCarYear.SelectedItem.ToString());
                 r.CarTransTypeManual = this.runControl1.CarTransTypeManual;
                 r.DragCoefficient = this.DragCoefficient;
