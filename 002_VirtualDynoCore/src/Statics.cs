@@ -85,11 +85,13 @@ namespace VirtualDyno.Core
                     }
 
                     System.Drawing.Bitmap imgTemp = new System.Drawing.Bitmap(newWidth, newHeight);
-                    System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(imgTemp);
-                    g.InterpolationMode = InterpolationMode.HighQualityBicubic;
-                    // The white fill sits under any transparent pixels in the source.
-                    g.FillRectangle(System.Drawing.Brushes.White, 0, 0, newWidth, newHeight);
-                    g.DrawImage(tStream, 0, 0, newWidth, newHeight);
+                    using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(imgTemp))
+                    {
+                        g.InterpolationMode = InterpolationMode.HighQualityBicubic;
+                        // The white fill sits under any transparent pixels in the source.
+                        g.FillRectangle(System.Drawing.Brushes.White, 0, 0, newWidth, newHeight);
+                        g.DrawImage(tStream, 0, 0, newWidth, newHeight);
+                    }
 
                     return imgTemp;
                 }
@@ -248,9 +250,11 @@ namespace VirtualDyno.Core
                     int sourceHeight = (int)(height * ratio);
 
                     System.Drawing.Bitmap normalBitmap = new System.Drawing.Bitmap(sourceWidth, sourceHeight);
-                    System.Drawing.Graphics normalGraphics = System.Drawing.Graphics.FromImage(normalBitmap);
-                    normalGraphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
-                    normalGraphics.DrawImage(image, 0, 0, sourceWidth, sourceHeight);
+                    using (System.Drawing.Graphics normalGraphics = System.Drawing.Graphics.FromImage(normalBitmap))
+                    {
+                        normalGraphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
+                        normalGraphics.DrawImage(image, 0, 0, sourceWidth, sourceHeight);
+                    }
 
                     return normalBitmap;
             }
@@ -619,12 +623,14 @@ namespace VirtualDyno.Core
                     }
                     else
                     {
-                        // default to where user wanted it
-                        ReadCarXMLs(@"C:\Users\demo\Desktop\VirtualDyno\VirtualDyno\Cars", ref dsCars);
+                        // default to the Cars folder installed beside the program
+                        ReadCarXMLs(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Cars"), ref dsCars);
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
+                    // Without car data the tree comes out empty, so the user is told why.
+                    Error(ex);
                 }
 
                 DataView dvCars = dsCars.DefaultViewManager.CreateDataView(dsCars.Tables["CarParameters"]);
@@ -682,8 +688,8 @@ namespace VirtualDyno.Core
                     }
                     else
                     {
-                        // default to where user wanted it
-                        recordcount = ReadCarXMLs(@"C:\Users\demo\Desktop\VirtualDyno\VirtualDyno\CustomCars", ref dsCarsCustom);
+                        // default to the CustomCars folder installed beside the program
+                        recordcount = ReadCarXMLs(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CustomCars"), ref dsCarsCustom);
                     }
                 }
                 catch
