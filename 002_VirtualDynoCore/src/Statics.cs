@@ -50,38 +50,34 @@ namespace VirtualDyno.Core
             //! create from our postimage variable
             try
             {
-                using (System.Drawing.Bitmap tStream = new System.Drawing.Bitmap(img))
+                using (System.Drawing.Bitmap sourceBitmap = new System.Drawing.Bitmap(img))
                 {
-                    System.Drawing.Imaging.ImageFormat thisFormat = tStream.RawFormat;
-
                     decimal ratio;
                     int newWidth = 0;
                     int newHeight = 0;
 
                     // Only an image smaller on both axes is returned unscaled. Equal to the box on
                     // one side still goes through scaling.
-                    if (tStream.Width < lnWidth && tStream.Height < lnHeight)
+                    if (sourceBitmap.Width < lnWidth && sourceBitmap.Height < lnHeight)
                     {
-                        return new System.Drawing.Bitmap(tStream);
+                        return new System.Drawing.Bitmap(sourceBitmap);
                     }
 
                     //decimals, not ints, ratio cutting off decimal percentage values causing images to be distorted / squished
                     //adding in a white fill in case resulting image is smaller than our LG / SM box
-                    if (tStream.Width > tStream.Height)
+                    if (sourceBitmap.Width > sourceBitmap.Height)
                     {
                         // Example: 1000x500 into a 200x200 box gives ratio 0.2 and a 200x100
                         // result.
-                        ratio = (decimal)lnWidth / tStream.Width;
+                        ratio = (decimal)lnWidth / sourceBitmap.Width;
                         newWidth = lnWidth;
-                        decimal lnTemp = tStream.Height * ratio;
-                        newHeight = (int)lnTemp;
+                        newHeight = (int)(sourceBitmap.Height * ratio);
                     }
                     else
                     {
-                        ratio = (decimal)lnHeight / tStream.Height;
+                        ratio = (decimal)lnHeight / sourceBitmap.Height;
                         newHeight = lnHeight;
-                        decimal lnTemp = tStream.Width * ratio;
-                        newWidth = (int)lnTemp;
+                        newWidth = (int)(sourceBitmap.Width * ratio);
                     }
 
                     System.Drawing.Bitmap imgTemp = new System.Drawing.Bitmap(newWidth, newHeight);
@@ -90,7 +86,7 @@ namespace VirtualDyno.Core
                         g.InterpolationMode = InterpolationMode.HighQualityBicubic;
                         // The white fill sits under any transparent pixels in the source.
                         g.FillRectangle(System.Drawing.Brushes.White, 0, 0, newWidth, newHeight);
-                        g.DrawImage(tStream, 0, 0, newWidth, newHeight);
+                        g.DrawImage(sourceBitmap, 0, 0, newWidth, newHeight);
                     }
 
                     return imgTemp;
@@ -120,8 +116,7 @@ namespace VirtualDyno.Core
             // The stream is left open on purpose. GDI+ needs the stream alive for the lifetime of
             // an Image loaded from it.
             var ms = new MemoryStream(byteArrayIn);
-            var returnImage = System.Drawing.Image.FromStream(ms);
-            return returnImage;
+            return System.Drawing.Image.FromStream(ms);
         }
 
         public enum ResizeMode
@@ -154,20 +149,14 @@ namespace VirtualDyno.Core
                 resizedHeight = newWidth;
             }
 
-            float percentWidth = 0;
-            float percentHeight = 0;
+            float percentWidth = (float)resizedWidth / width;
+            float percentHeight = (float)resizedHeight / height;
 
             float ratio = 0;
 
-            float fraction1 = ((float)resizedWidth) / ((float)width);
-            float fraction2 = ((float)resizedHeight) / ((float)height);
-
-            percentHeight = fraction2;
-            percentWidth = fraction1;
-
             // The default ratio is the smaller scale, which fits the whole image. A 600x800 source
             // into 300x400 gives 0.5.
-            if (percentHeight < fraction1)
+            if (percentHeight < percentWidth)
                 ratio = percentHeight;
             else
                 ratio = percentWidth;
@@ -178,7 +167,7 @@ namespace VirtualDyno.Core
 
                     // Crop uses the larger scale so the target is fully covered, then centres it
                     // with negative offsets that cut off the overflow.
-                    if (percentHeight > fraction1)
+                    if (percentHeight > percentWidth)
                         ratio = percentHeight;
                     else
                         ratio = percentWidth;
@@ -293,10 +282,9 @@ namespace VirtualDyno.Core
             Version ver = Assembly.GetEntryAssembly().GetName().Version;
 
             // Only Major.Minor.Build; the revision number is dropped.
-            string version = ver.Major.ToString() + "." +
-                             ver.Minor.ToString() + "." +
-                             ver.Build.ToString();
-            return version;
+            return ver.Major.ToString() + "." +
+                   ver.Minor.ToString() + "." +
+                   ver.Build.ToString();
         }
 
         public static PointPairList SmoothListAverage(PointPairList list, int SmoothingFactor, int RoundDigits)
@@ -533,13 +521,13 @@ namespace VirtualDyno.Core
                 {
                     rowsToRemove.Push(r);
                 }
-                else if (!string.IsNullOrEmpty(TPSColumn.ToString().Trim()) && string.IsNullOrEmpty(table.Rows[r][TPSColumn].ToString().Trim()))
+                else if (!string.IsNullOrEmpty(TPSColumn.Trim()) && string.IsNullOrEmpty(table.Rows[r][TPSColumn].ToString().Trim()))
                 {
                     // TPS is optional - we can work without it if we smooth
                     rowsToRemove.Push(r);
                 }
-                else if ((AFRColumn != null && !string.IsNullOrEmpty(AFRColumn.ToString().Trim()) && string.IsNullOrEmpty(table.Rows[r][AFRColumn].ToString().Trim())) ||
-                         (BoostColumn != null && !string.IsNullOrEmpty(BoostColumn.ToString().Trim()) && string.IsNullOrEmpty(table.Rows[r][BoostColumn].ToString().Trim())))
+                else if ((AFRColumn != null && !string.IsNullOrEmpty(AFRColumn.Trim()) && string.IsNullOrEmpty(table.Rows[r][AFRColumn].ToString().Trim())) ||
+                         (BoostColumn != null && !string.IsNullOrEmpty(BoostColumn.Trim()) && string.IsNullOrEmpty(table.Rows[r][BoostColumn].ToString().Trim())))
                 {
                     //these values are technically optional, we can calculate without maybe as not much changes while in the window
                     rowsToRemove.Push(r);
@@ -636,9 +624,6 @@ namespace VirtualDyno.Core
                 DataView dvCars = dsCars.DefaultViewManager.CreateDataView(dsCars.Tables["CarParameters"]);
                 dvCars.Sort = "CarModel asc";
 
-                // Add Make of Car
-                int ct = 0;
-
                 // An empty filter selects all rows, sorted by make. Models under each make follow
                 // the view's model sort.
                 DataRow[] drCarMakes = dvCars.ToTable().Select("", "CarMake asc");
@@ -661,8 +646,6 @@ namespace VirtualDyno.Core
                     tNode.Tag = drow;
 
                     TreeCars.Nodes[drow["CarMake"].ToString()].Nodes[drow["CarModel"].ToString()].Nodes.Add(tNode);
-
-                    ct++;
                 }
 
                 TreeCars.Sort();
@@ -703,9 +686,6 @@ namespace VirtualDyno.Core
                 if (recordcount > 0)
                 {
                     // Add Make of Car
-                    int ct = 0;
-
-                    // Add Make of Car
                     DataRow[] drCarMakes = dvCarsCustom.ToTable().Select("", "CarMake asc");
 
                     TreeNode tNodeParent = new TreeNode("Custom");
@@ -727,8 +707,6 @@ namespace VirtualDyno.Core
                         tNode.Tag = drow;
 
                         tNodeParent.Nodes[drow["CarMake"].ToString()].Nodes[drow["CarModel"].ToString()].Nodes.Add(tNode);
-
-                        ct++;
                     }
 
                     TreeCars.Nodes.Add(tNodeParent);
