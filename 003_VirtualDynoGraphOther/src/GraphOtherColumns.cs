@@ -26,7 +26,7 @@ namespace VirtualDyno.GraphOther
 		/// <summary>
 		/// The seed is the current millisecond, 0..999.
 		/// </summary>
-		private Random r = new Random(DateTime.Now.Millisecond);
+		private Random random = new Random(DateTime.Now.Millisecond);
 
 		private List<cSidebarColumnEntry> GraphedColumns = new List<cSidebarColumnEntry>(MAX_GRAPHED_COLUMNS);
 		private Dictionary<string, PointPairList> dicColumnData = new Dictionary<string, PointPairList>();
@@ -137,7 +137,7 @@ namespace VirtualDyno.GraphOther
 					for (int i = 0; i < nRows.Length; i++)
 					{
 						nRows[i] = 1;
-						fRowPercents[i] = (float)1;
+						fRowPercents[i] = 1;
 					}
 				}
 				else
@@ -145,7 +145,7 @@ namespace VirtualDyno.GraphOther
 					nRows = new int[1];
 					fRowPercents = new float[1];
 					nRows[0] = 1;
-					fRowPercents[0] = (float)1;
+					fRowPercents[0] = 1;
 				}
 
 				Graph.MasterPane.SetLayout(g, true, nRows, fRowPercents);
@@ -197,7 +197,7 @@ namespace VirtualDyno.GraphOther
                     // Transparency is a percentage: 50 gives opacity 0.5, 0 is fully opaque and
                     // 100 is invisible. Only the alpha row of the matrix is scaled, so colors are
                     // left unchanged.
-                    float opacity = (100.0f - (float)this.BackgroundTransparency) / 100.0f;
+                    float opacity = (100.0f - this.BackgroundTransparency) / 100.0f;
                     float[][] colorMatrixElements = { 
                         new float[] { 1,0,0,0,0},
                         new float[] { 0,1,0,0,0},
@@ -422,15 +422,7 @@ namespace VirtualDyno.GraphOther
 					this.Graph.MasterPane.PaneList[i].Title.IsVisible = false;
 
 					// Now that the column data has been taken care of, plot it to the graph
-					LineItem li = null;
-					if (!this.IsSingleGraph)
-					{
-						li = this.Graph.MasterPane.PaneList[i].AddCurve(cs.ColumnName, this.dicColumnGraphData[cs.ColumnName], cs.DrawColor, this.btnShowDataPoints.Checked ? SymbolType.Circle : SymbolType.None);
-					}
-					else
-					{
-						li = this.Graph.MasterPane.PaneList[i].AddCurve(cs.ColumnName, this.dicColumnGraphData[cs.ColumnName], cs.DrawColor, this.btnShowDataPoints.Checked ? SymbolType.Circle : SymbolType.None);
-					}
+					LineItem li = this.Graph.MasterPane.PaneList[i].AddCurve(cs.ColumnName, this.dicColumnGraphData[cs.ColumnName], cs.DrawColor, this.btnShowDataPoints.Checked ? SymbolType.Circle : SymbolType.None);
 
 					li.Line.Width = 2.0F;
 					li.Line.IsAntiAlias = true;
@@ -468,7 +460,7 @@ namespace VirtualDyno.GraphOther
 						// row passes FindMinMaxValues. Any failure, or a repeated trimmed name in
 						// the Add calls, skips the column silently. With no rows, no log column is
 						// listed.
-						double dummy = Convert.ToDouble(this.RunData.Rows[0][col.ColumnName].ToString());
+						Convert.ToDouble(this.RunData.Rows[0][col.ColumnName].ToString());
 
 						double min = 99999, max = -99999;
 						this.FindMinMaxValues(col.ColumnName.Trim(), ref min, ref max);
@@ -526,7 +518,7 @@ namespace VirtualDyno.GraphOther
 			cs.Anchor = AnchorStyles.Left | AnchorStyles.Right;
 			// Each channel is drawn from 20..253, since the upper bound is exclusive, so a curve
 			// is never pure black or pure white.
-			cs.DrawColor = Color.FromArgb(r.Next(20, 254), r.Next(20, 254), r.Next(20, 254));
+			cs.DrawColor = Color.FromArgb(random.Next(20, 254), random.Next(20, 254), random.Next(20, 254));
 			cs.ColumnChecked += new cSidebarColumnEntry.ColumnCheckedHandler(this.colentry_ColumnChecked);
 			cs.ColumnColorChanged += new cSidebarColumnEntry.ColumnColorChangedHandler(this.colentry_ColumnColorChanged);
 			return cs;
@@ -706,10 +698,10 @@ namespace VirtualDyno.GraphOther
 		/// <param name="e"></param>
 		private void btnGraphToClipboard_Click(object sender, EventArgs e)
 		{
-			using (Bitmap doo = new Bitmap(this.Graph.ClientRectangle.Width, this.Graph.ClientRectangle.Height))
+			using (Bitmap img = new Bitmap(this.Graph.ClientRectangle.Width, this.Graph.ClientRectangle.Height))
 			{
-				this.Graph.DrawToBitmap(doo, this.Graph.ClientRectangle);
-				Clipboard.SetImage(doo);
+				this.Graph.DrawToBitmap(img, this.Graph.ClientRectangle);
+				Clipboard.SetImage(img);
 			}
 
             PopupMessage pm = new PopupMessage("Graph copied to clipboard.", 2);
