@@ -29,7 +29,7 @@ namespace MyControls
                 // writing the label as image
                 e.Graphics.TranslateTransform(Width / 2, Height / 2);
                 // The rotation is RotateAngle degrees, clockwise on screen.
-                e.Graphics.RotateTransform((float)RotateAngle);
+                e.Graphics.RotateTransform(RotateAngle);
                 // Text starts 40 px left of and 6 px above the centre.
                 e.Graphics.DrawString(NewText, Font, brush, -40, -6);
             }
