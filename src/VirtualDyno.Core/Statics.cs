@@ -80,8 +80,8 @@ namespace VirtualDyno.Core
                         newWidth = (int)(sourceBitmap.Width * ratio);
                     }
 
-                    System.Drawing.Bitmap imgTemp = new System.Drawing.Bitmap(newWidth, newHeight);
-                    using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(imgTemp))
+                    System.Drawing.Bitmap thumbnail = new System.Drawing.Bitmap(newWidth, newHeight);
+                    using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(thumbnail))
                     {
                         g.InterpolationMode = InterpolationMode.HighQualityBicubic;
                         // The white fill sits under any transparent pixels in the source.
@@ -89,7 +89,7 @@ namespace VirtualDyno.Core
                         g.DrawImage(sourceBitmap, 0, 0, newWidth, newHeight);
                     }
 
-                    return imgTemp;
+                    return thumbnail;
                 }
             }
             catch
@@ -289,7 +289,7 @@ namespace VirtualDyno.Core
 
         public static PointPairList SmoothListAverage(PointPairList list, int SmoothingFactor, int RoundDigits)
         {
-            var arrayList = new PointPairList();
+            var workingList = new PointPairList();
 
             for (int smooth = 0; smooth < SmoothingFactor; smooth++)
             {
@@ -297,19 +297,19 @@ namespace VirtualDyno.Core
                 {
                     if (i == 0)
                         //average of the first point and point 2 below
-                        arrayList.Add(list[i].X, (list[i].Y + list[i + 1].Y) / 2);
+                        workingList.Add(list[i].X, (list[i].Y + list[i + 1].Y) / 2);
                     else if (i == list.Count - 1)
                         //average of the last point, and the value just before it above
-                        arrayList.Add(list[i].X, (list[i - 1].Y + list[i].Y) / 2);
+                        workingList.Add(list[i].X, (list[i - 1].Y + list[i].Y) / 2);
                     else
-                        arrayList.Add(list[i].X, (list[i - 1].Y + list[i].Y + list[i + 1].Y) / 3);
+                        workingList.Add(list[i].X, (list[i - 1].Y + list[i].Y + list[i + 1].Y) / 3);
                 }
 
                 //save our smoothed list as our new main for future smoothing uses, or return statements
-                list = arrayList.Clone();
+                list = workingList.Clone();
 
                 //clear our "working" array for the next smoothing process
-                arrayList.Clear();
+                workingList.Clear();
             }
             // Rounding happens once after every pass has finished, so pass errors don't build up.
             // X is rounded to whole numbers (RPM) whatever RoundDigits is.
