@@ -29,7 +29,6 @@ namespace VirtualDyno.GraphOther
 		private Random random = new Random(DateTime.Now.Millisecond);
 
 		private List<cSidebarColumnEntry> GraphedColumns = new List<cSidebarColumnEntry>(MAX_GRAPHED_COLUMNS);
-		private Dictionary<string, PointPairList> dicColumnData = new Dictionary<string, PointPairList>();
 		private Dictionary<string, PointPairList> dicColumnGraphData = new Dictionary<string, PointPairList>();
 		private Dictionary<string, double> dicColumnGraphMin = new Dictionary<string,double>();
 		private Dictionary<string, double> dicColumnGraphMax = new Dictionary<string, double>();
@@ -275,7 +274,6 @@ namespace VirtualDyno.GraphOther
 				return;
 			}
 
-			this.dicColumnData.Clear();
 			this.dicColumnGraphData.Clear();
 
 			this.Graph.GraphPane.YAxisList.Clear();
@@ -314,9 +312,8 @@ namespace VirtualDyno.GraphOther
 					{
 						this.Graph.MasterPane.PaneList[i].XAxis.Scale.Max = this.rbRPM.Checked ? this.MaxRPM : DateTime.Parse(this.RunData.Rows[this.RunData.Rows.Count - 1][this.TimeColumnName].ToString()).TimeOfDay.TotalSeconds;
 					}
-					// Add throws on a repeated trimmed name. Both dictionaries are cleared above
-					// on every refresh.
-					this.dicColumnData.Add(cs.ColumnName.Trim(), new PointPairList());
+					// Add throws on a repeated trimmed name. The dictionary is cleared above on
+					// every refresh.
 					this.dicColumnGraphData.Add(cs.ColumnName.Trim(), new PointPairList());
 
 					if (!this.IsSingleGraph)
