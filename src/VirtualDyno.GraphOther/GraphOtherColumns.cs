@@ -293,25 +293,10 @@ namespace VirtualDyno.GraphOther
 					// the branch below always re-creates the hidden axis.
 					this.Graph.MasterPane.PaneList[i].YAxisList.Clear();
 					this.Graph.MasterPane.PaneList[i].Y2AxisList.Clear();
-					try
-					{
-						// Time may be logged as a number or as a time-of-day string. The fallback
-						// uses seconds since midnight, so "00:01:05" becomes 65. With no rows,
-						// both attempts throw.
-						this.Graph.MasterPane.PaneList[i].XAxis.Scale.Min = this.rbRPM.Checked ? this.MinRPM : Convert.ToDouble(this.RunData.Rows[0][this.TimeColumnName]);
-					}
-					catch
-					{
-						this.Graph.MasterPane.PaneList[i].XAxis.Scale.Min = this.rbRPM.Checked ? this.MinRPM : DateTime.Parse(this.RunData.Rows[0][this.TimeColumnName].ToString()).TimeOfDay.TotalSeconds;
-					}
-					try
-					{
-						this.Graph.MasterPane.PaneList[i].XAxis.Scale.Max = this.rbRPM.Checked ? this.MaxRPM : Convert.ToDouble(this.RunData.Rows[this.RunData.Rows.Count - 1][this.TimeColumnName]);
-					}
-					catch
-					{
-						this.Graph.MasterPane.PaneList[i].XAxis.Scale.Max = this.rbRPM.Checked ? this.MaxRPM : DateTime.Parse(this.RunData.Rows[this.RunData.Rows.Count - 1][this.TimeColumnName].ToString()).TimeOfDay.TotalSeconds;
-					}
+					// Against time, the axis runs from the first row's time to the last's. With no
+					// rows, this throws.
+					this.Graph.MasterPane.PaneList[i].XAxis.Scale.Min = this.rbRPM.Checked ? this.MinRPM : ToXValue(this.RunData.Rows[0][this.TimeColumnName]);
+					this.Graph.MasterPane.PaneList[i].XAxis.Scale.Max = this.rbRPM.Checked ? this.MaxRPM : ToXValue(this.RunData.Rows[this.RunData.Rows.Count - 1][this.TimeColumnName]);
 					// Add throws on a repeated trimmed name. The dictionary is cleared above on
 					// every refresh.
 					this.dicColumnGraphData.Add(cs.ColumnName.Trim(), new PointPairList());
@@ -371,11 +356,7 @@ namespace VirtualDyno.GraphOther
 								// survives normalization. A row whose reading or X value fails to
 								// parse is dropped by the empty catch.
 								double actual = Convert.ToDouble(row[cs.ColumnName].ToString());
-								// X takes the same time-of-day fallback as the axis range above.
-								string xText = row[this.rbRPM.Checked ? this.RPMColumnName : this.TimeColumnName].ToString();
-								double x;
-								if (!double.TryParse(xText, out x))
-									x = DateTime.Parse(xText).TimeOfDay.TotalSeconds;
+								double x = ToXValue(row[this.rbRPM.Checked ? this.RPMColumnName : this.TimeColumnName]);
 
 								double mod = 1;
 								// A flat column would divide by zero below, so it is drawn as a
@@ -437,6 +418,19 @@ namespace VirtualDyno.GraphOther
 
 			this.Graph.AxisChange();
 			this.Graph.Refresh();
+		}
+
+		/// <summary>
+		/// A cell of the X column as a number. Time may be logged as a number or as a time-of-day
+		/// string; the fallback uses seconds since midnight, so "00:01:05" becomes 65. Text that is
+		/// neither throws.
+		/// </summary>
+		private static double ToXValue(object cell)
+		{
+			double x;
+			if (!double.TryParse(cell.ToString(), out x))
+				x = DateTime.Parse(cell.ToString()).TimeOfDay.TotalSeconds;
+			return x;
 		}
 
 		/// <summary>
